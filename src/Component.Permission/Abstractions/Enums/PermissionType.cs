@@ -1,0 +1,12 @@
+namespace Component.Permission.Abstractions.Enums
+{
+    public enum PermissionType
+    {
+        Camera,
+        ContactsRead,
+        Location,
+        Microphone,
+        Storage,
+        Phone
+    }
+}
