@@ -12,12 +12,14 @@ namespace Component.Permission
         {
             collection.AddSingleton<IPermissionManager, PermissionManager>();
             collection.AddSingleton<IPermissions, PermissionsImplementation>();
+            collection.AddSingleton<IMainThread, MainThreadImplementation>();
         }
 
         public static void Init(IBasicServiceCollection collection)
         {
             collection.Register<IPermissionManager, PermissionManager>();
             collection.Register<IPermissions, PermissionsImplementation>();
+            collection.Register<IMainThread, MainThreadImplementation>();
         }
     }
 }
