@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Essentials (not served): a device whose permission dialog asks on the console.
+// Stand-in for Xamarin.Essentials and Xamarin.Essentials.Interfaces (not served): a device whose permission dialog asks on the console.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
