@@ -21,7 +21,7 @@ namespace Component.Permission
 
         public async Task<PermissionStatus> GetPermissionStatusAsync(PermissionType permissionType, CancellationToken cancellationToken)
         {
-            return await _mainThread.InvokeOnMainThreadAsync(async () => await GetPermissionStatusInternalAsync(permissionType));
+            return await _mainThread.InvokeOnMainThreadAsync(() => GetPermissionStatusInternalAsync(permissionType));
         }
 
         private async Task<PermissionStatus> GetPermissionStatusInternalAsync(PermissionType permissionType)
